@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AmaterasuSkill : MonoBehaviour
+{
+    public float delayToReturnIdle;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CounterScript : MonoBehaviour
+{
+    public float speed = 1;
+}

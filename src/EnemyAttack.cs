@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EnemyAttack : MonoBehaviour
+{
+    public float attackLength;
+
+    public void ChangeToAction()
+    {
+        GetComponent<Animator>().Play("Attack");
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class KunaiButton : MonoBehaviour
+{
+    public float coolTime;
+    public float coolTimeMax;
+}

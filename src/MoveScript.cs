@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MoveScript : MonoBehaviour
+{
+    public float moveSpeed;
+    public float distanceMove;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SharinganSkill : MonoBehaviour
+{
+    public GameObject sharinganEffect;
+}
