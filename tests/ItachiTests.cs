@@ -87,44 +87,44 @@ public class ItachiTests : Scene
         Engine.Run(1);
         return mediator;
     }
-    static void AssertScaled(ItachiMediator mediator, float rate, float moveSpeed)
+    static float[] Values(ItachiMediator mediator)
     {
-        Assert.Equal(1 / rate, Time.timeScale);
-        Assert.Equal(moveSpeed, mediator.moveScript.moveSpeed, 4);
-        Assert.Equal(rate, mediator.GetComponent<Animator>().speed);
-        Assert.Equal(rate, mediator.miss.GetComponent<Animator>().speed);
-        Assert.Equal(1 / rate, mediator.counter.GetComponent<CounterScript>().speed);
-        Assert.Equal(0.4f / rate, mediator.attackScript.hit_delayTime, 4);
-        Assert.Equal(1 / rate, mediator.fireSkill.delayToReturnIdle, 4);
-        Assert.Equal(2 / rate, mediator.amaterasuSkill.delayToReturnIdle, 4);
-        Assert.Equal(0.1f / rate, mediator.flickerEffect.blinkTime, 4);
-        Assert.Equal(rate, Spawner.instance.rate);
-        Assert.Equal(rate != 1, mediator.sharinganSkill.sharinganEffect.activeSelf);
+        return new[]
+        {
+            Time.timeScale, mediator.moveScript.moveSpeed, mediator.moveScript.distanceMove,
+            mediator.GetComponent<Animator>().speed, mediator.fireBall.GetComponent<Animator>().speed,
+            mediator.miss.GetComponent<Animator>().speed, mediator.atemaruFire.GetComponent<Animator>().speed,
+            mediator.counter.GetComponent<CounterScript>().speed, mediator.attackScript.hit_delayTime,
+            mediator.attackScript.miss_delayTime, mediator.fireSkill.delayToReturnIdle,
+            mediator.amaterasuSkill.delayToReturnIdle, mediator.flickerEffect.blinkTime,
+            mediator.flickerEffect.duration, Spawner.instance.rate
+        };
     }
+    static readonly float[] Scaled = { 0.5f, 12, 4, 2, 2, 2, 2, 0.5f, 0.2f, 0.3f, 0.5f, 1, 0.05f, 0.6f, 2 };
 
     [Fact]
     public void TheSharinganScalesByRateAndBack()
     {
         ItachiMediator mediator = Mediator();
+        float[] before = Values(mediator);
         mediator.SharinganEffect();
-        AssertScaled(mediator, 2, 12);
-        Assert.Equal(4, mediator.moveScript.distanceMove);
-        Assert.True(mediator.counter.activeSelf);
+        Assert.Equal(Scaled, Values(mediator));
+        Assert.True(mediator.counter.activeSelf && mediator.sharinganSkill.sharinganEffect.activeSelf);
         mediator.DisableSharinganEffect();
-        AssertScaled(mediator, 1, 3);
-        Assert.Equal(2, mediator.moveScript.distanceMove);
-        Assert.Equal(0.6f, mediator.attackScript.miss_delayTime, 4);
+        Assert.Equal(before, Values(mediator));
+        Assert.False(mediator.sharinganSkill.sharinganEffect.activeSelf);
     }
 
     [Fact]
     public void ResumingTheSharinganActsOnlyWithTheCounterShownAndDoesNotCompound()
     {
         ItachiMediator mediator = Mediator();
+        float[] before = Values(mediator);
         mediator.ResumeWhenSharingan();
-        AssertScaled(mediator, 1, 3);
+        Assert.Equal(before, Values(mediator));
         mediator.SharinganEffect();
         mediator.ResumeWhenSharingan();
         mediator.ResumeWhenSharingan();
-        AssertScaled(mediator, 2, 12);
+        Assert.Equal(Scaled, Values(mediator));
     }
 }
