@@ -70,8 +70,11 @@ public class EnemyTests : Scene
         Assert.True(kiminaro.GetComponent<Animator>().GetBool("isDie"));
     }
 
-    GameObject KiminaroAfterHit(Health health)
+    GameObject KiminaroAfterHit()
     {
+        GameObject player = Player(0);
+        player.SetActive(true);
+        Health health = player.GetComponent<Health>();
         GameObject kiminaro = Enemy(5);
         KiminaroDetector detector = kiminaro.AddComponent<KiminaroDetector>();
         detector.timeStop = 0.2f;
@@ -98,9 +101,7 @@ public class EnemyTests : Scene
     [Fact]
     public void KiminaroStopsChargesHitsThePlayerAndIsRemovedASecondLater()
     {
-        GameObject player = Player(0);
-        player.SetActive(true);
-        GameObject kiminaro = KiminaroAfterHit(player.GetComponent<Health>());
+        GameObject kiminaro = KiminaroAfterHit();
         Assert.Equal(0, spawner.killCount);
         Engine.Run(50);
         Assert.Equal(1, spawner.killCount);
@@ -110,9 +111,7 @@ public class EnemyTests : Scene
     [Fact]
     public void KiminaroKilledBeforeItsSecondIsNotCountedAgain()
     {
-        GameObject player = Player(0);
-        player.SetActive(true);
-        GameObject kiminaro = KiminaroAfterHit(player.GetComponent<Health>());
+        GameObject kiminaro = KiminaroAfterHit();
         kiminaro.GetComponent<EnemyHealth>().DyingBySkill();
         Engine.Run(60);
         Assert.Equal(1, spawner.killCount);
