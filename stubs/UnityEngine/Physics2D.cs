@@ -38,7 +38,7 @@ namespace UnityEngine
                 direction = direction * (1 / length);
             }
             List<RaycastHit2D> hits = new List<RaycastHit2D>();
-            foreach (Collider2D collider in Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()))
+            foreach (Collider2D collider in Engine.Active<Collider2D>())
             {
                 Bounds box = collider.bounds;
                 float enter = 0;
