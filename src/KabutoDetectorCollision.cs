@@ -31,11 +31,11 @@ public class KabutoDetectorCollision : MonoBehaviour {
         directionControl = GetComponent<DirectionControl>();
         attackScript = GetComponent<EnemyAttack>();
         widthBound = GetComponent<BoxCollider2D>().bounds.size.x / 2;
-        // attackLength is copied from attackScript only afterwards, so rayLength uses the
-        // serialized attackLength.
+        // attackLength is copied from attackScript first, so rayLength uses the attack script's
+        // length.
+        attackLength = attackScript.attackLength;
         rayLength = widthBound + attackLength;
         rayOrigion = transform.position;
-        attackLength = attackScript.attackLength;
     }
 
     // Update is called once per frame

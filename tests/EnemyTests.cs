@@ -40,8 +40,8 @@ public class EnemyTests : Scene
         GameObject player = Player(0);
         player.SetActive(true);
         GameObject kabuto = Enemy(-3);
-        kabuto.AddComponent<KabutoDetectorCollision>().attackLength = 0.55f;
-        kabuto.AddComponent<EnemyAttack>();
+        kabuto.AddComponent<KabutoDetectorCollision>();
+        kabuto.AddComponent<EnemyAttack>().attackLength = 0.55f;
         kabuto.GetComponent<EnemyMove>().moveSpeed = 5;
         kabuto.SetActive(true);
         Engine.Run(1);
