@@ -93,7 +93,7 @@ public class KibaDoubleHeadSkill : Skill2 {
     }
     public void MakeHandSealSkillSound()
     {
-        SoundManager.Instance.MakeMissSound();
+        SoundManager.Instance.MakeSealSound();
     }
     public void MakeKunaiSound()
     {
