@@ -81,7 +81,7 @@ public static class Program
         GameObject kabuto = Make("Kabuto", -9, "Enemy");
         kabuto.AddComponent<DirectionControl>();
         kabuto.AddComponent<EnemyMove>().moveSpeed = 1;
-        kabuto.AddComponent<KabutoDetectorCollision>().attackLength = 0.5f;
+        kabuto.AddComponent<KabutoDetectorCollision>();
         kabuto.AddComponent<EnemyAttack>().attackLength = 0.5f;
         kabuto.AddComponent<EnemyHealth>();
         kabuto.AddComponent<BoxCollider2D>();
