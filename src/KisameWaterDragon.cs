@@ -19,12 +19,12 @@ public class KisameWaterDragon : Skill2
         {
             // Spawned with this object's rotation. ItemScript moves along local x, so the rotation
             // decides travel and direction is only stored.
-            GameObject dragon = Instantiate(blackDragon, blackDragonPointLeft.position, gameObject.transform.rotation) as GameObject;
+            GameObject dragon = Instantiate(blackDragon, blackDragonPointLeft.position, gameObject.transform.rotation);
             dragon.GetComponent<ItemScript>().direction = "left";
         }
         else
         {
-            GameObject dragon = Instantiate(blackDragon, blackDragonPointRight.position, gameObject.transform.rotation) as GameObject;
+            GameObject dragon = Instantiate(blackDragon, blackDragonPointRight.position, gameObject.transform.rotation);
             dragon.GetComponent<ItemScript>().direction = "right";
         }
     }
